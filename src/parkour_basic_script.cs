@@ -1,0 +1,58 @@
+using UnityEngine;
+
+[System.Serializable]
+public class parkour_basic_script: MonoBehaviour {
+	public Transform leftEdge;
+
+	public Transform rightEdge;
+
+	public GameObject platform;
+
+	public virtual void OnTriggerStay(Collider collider) {
+		// Holding Space lets go, and the player is neither held nor snapped to the ledge while it
+		// is down.
+		if ((collider.transform).tag == "Player" && !Input.GetKey(KeyCode.Space)) {
+			// The platform is shown only while Q is held during the hold, and it is hidden again
+			// when the player leaves the trigger.
+			if (Input.GetKey(KeyCode.Q)) platform.active = true;
+			if (!Input.GetKey(KeyCode.Q)) platform.active = false;
+			((parkour_health)(object)collider.GetComponent(typeof(parkour_health))).isHolding = true;
+			// Snaps the player to the ledge height and depth of leftEdge, so both edges are
+			// expected to share the same y and z.
+			float temCol1 = leftEdge.transform.position.y;
+			Vector3 temCol2 = collider.transform.position;
+			temCol2.y = temCol1;
+			collider.transform.position = temCol2;
+			var temCol3 = leftEdge.transform.position.z;
+			Vector3 temCol4 = collider.transform.position;
+			temCol4.z = temCol3;
+			collider.transform.position = temCol4;
+			// Clamps x between leftEdge and rightEdge, which only works when leftEdge.x is not
+			// greater than rightEdge.x.
+			if (collider.transform.position.x >= leftEdge.transform.position.x) {
+			} else {
+				var temCol7 = leftEdge.transform.position.x;
+				Vector3 temCol8 = collider.transform.position;
+				temCol8.x = temCol7;
+				collider.transform.position = temCol8;
+			}
+			if (collider.transform.position.x <= rightEdge.transform.position.x) {
+			} else {
+				var temCol9 = rightEdge.transform.position.x;
+				Vector3 temCol10 = collider.transform.position;
+				temCol10.x = temCol9;
+				collider.transform.position = temCol10;
+			}
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider collider) {
+		if ((collider.transform).tag == "Player") {
+			((parkour_health)(object)collider.GetComponent(typeof(parkour_health))).isHolding = false;
+			platform.active = false;
+		}
+	}
+
+	public virtual void Main() {
+	}
+}
