@@ -68,7 +68,7 @@ public static class Host {
 
 	// Sends a message by its name to every script on the objects that has it, as the engine does.
 	static void Send(IEnumerable<GameObject> objects, string message, params object[] args) {
-		foreach (var component in objects.ToList().SelectMany(o => o.components.ToList())) {
+		foreach (var component in objects.SelectMany(o => o.components)) {
 			component.GetType().GetMethod(message)?.Invoke(component, args);
 		}
 	}
@@ -111,6 +111,6 @@ public static class Host {
 		inLedge = ledge;
 		Send(scene, "Update");
 		Time.time += Time.deltaTime;
-		foreach (var script in scene.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>())) script.ResumeCoroutines();
+		foreach (var script in scene.SelectMany(o => o.components.OfType<MonoBehaviour>())) script.ResumeCoroutines();
 	}
 }
