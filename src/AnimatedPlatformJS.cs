@@ -7,13 +7,16 @@ public class AnimatedPlatformJS: MonoBehaviour {
 
 	public Transform tempTransform;
 
+	public bool isWaiting;
+
 	/// <summary>
-	/// Flips isKinematic every physics step, so the body alternates between simulated and kinematic
-	/// on each tick.
+	/// Flips isKinematic once every time seconds, so the body alternates between simulated and
+	/// kinematic.
 	/// </summary>
 	public virtual void FixedUpdate() {
+		if (isWaiting) return;
 		tempTransform = gameObject.transform;
-		// The coroutine only waits and does nothing after, so it delays none of the lines below.
+		// The coroutine marks a wait under way until time is over, and no step flips before then.
 		StartCoroutine_Auto(Wait());
 		// tempTransform refers to this same Transform, so the position and rotation copies below
 		// write back the values already there.
@@ -23,7 +26,9 @@ public class AnimatedPlatformJS: MonoBehaviour {
 	}
 
 	public virtual IEnumerator Wait() {
+		isWaiting = true;
 		yield return new WaitForSeconds(time);
+		isWaiting = false;
 	}
 
 	public virtual void Main() {

@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class PhysicsTestLookDown: MonoBehaviour {
 	/// <summary>
-	/// Aims at the world point below the origin, not along a direction from this object.
+	/// Aims at the point one unit below this object, so it faces straight down.
 	/// </summary>
-	public virtual void Update() => transform.LookAt(Vector3.down);
+	public virtual void Update() => transform.LookAt(transform.position + Vector3.down);
 
 	public virtual void Main() {
 	}

@@ -43,6 +43,8 @@ public class parkour_basic_script: MonoBehaviour {
 				temCol10.x = temCol9;
 				collider.transform.position = temCol10;
 			}
+		} else if ((collider.transform).tag == "Player") {
+			((parkour_health)(object)collider.GetComponent(typeof(parkour_health))).isHolding = false;
 		}
 	}
 

@@ -21,17 +21,17 @@ public class physicsOnMovingPlatform: MonoBehaviour {
 	public virtual void FixedUpdate() {
 		// Acts only when rigidbodyTwo is set and rigidbodyTwoOK is true.
 		if ((rigidbodyTwo != null) && rigidbodyTwoOK) {
-			// Each step adds twice rigidbodyTwo's velocity as a raw distance, not scaled by the
-			// step time; a 1 unit/s velocity moves this object 2 units per physics tick.
-			var temCol1 = transform.position.x + rigidbodyTwo.GetComponent<Rigidbody>().velocity.x * 2;
+			// Each step adds rigidbodyTwo's velocity scaled by the step time, so this object moves
+			// with it.
+			var temCol1 = transform.position.x + rigidbodyTwo.GetComponent<Rigidbody>().velocity.x * Time.deltaTime;
 			Vector3 temCol2 = transform.position;
 			temCol2.x = temCol1;
 			transform.position = temCol2;
-			var temCol3 = transform.position.y + rigidbodyTwo.GetComponent<Rigidbody>().velocity.y * 2;
+			var temCol3 = transform.position.y + rigidbodyTwo.GetComponent<Rigidbody>().velocity.y * Time.deltaTime;
 			Vector3 temCol4 = transform.position;
 			temCol4.y = temCol3;
 			transform.position = temCol4;
-			var temCol5 = transform.position.z + rigidbodyTwo.GetComponent<Rigidbody>().velocity.z * 2;
+			var temCol5 = transform.position.z + rigidbodyTwo.GetComponent<Rigidbody>().velocity.z * Time.deltaTime;
 			Vector3 temCol6 = transform.position;
 			temCol6.z = temCol5;
 			transform.position = temCol6;

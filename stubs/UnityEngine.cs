@@ -107,6 +107,8 @@ namespace UnityEngine {
 		}
 
 		public static Vector3 down => new Vector3(0, -1, 0);
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	}
 
 	public struct Quaternion {

@@ -22,11 +22,15 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void PlatformFlipsKinematicEachFrame() {
+	public void PlatformFlipsKinematicOncePerTime() {
 		var body = Get<Rigidbody>("MovingPlatform");
 		Play("");
 		Assert.True(body.isKinematic);
-		Play("");
+		Play("9");
+		Assert.True(body.isKinematic);
+		Play("21");
+		Assert.False(body.isKinematic);
+		Play("9");
 		Assert.False(body.isKinematic);
 	}
 
@@ -45,11 +49,11 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void CameraLooksAtThePointBelowTheOrigin() {
+	public void CameraLooksDownFromWhereItStands() {
 		Play("");
 		var rotation = Host.Find("Camera").transform.rotation;
-		Assert.Equal(0.383f, rotation.x, 3);
-		Assert.Equal(0.924f, rotation.w, 3);
+		Assert.Equal(0.707f, rotation.x, 3);
+		Assert.Equal(0.707f, rotation.w, 3);
 	}
 
 	[Fact]
@@ -127,12 +131,12 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void CrateMovesByTwiceThePlatformVelocity() {
+	public void CrateMovesWithThePlatformVelocity() {
 		var crate = Host.Find("Crate");
-		Play("3");
-		Assert.Equal(3, crate.transform.position.x);
+		Play("50");
+		Assert.Equal(0.5f, crate.transform.position.x, 3);
 		crate.GetComponent<physicsOnMovingPlatform>().rigidbodyTwoOK = false;
 		Play("3");
-		Assert.Equal(3, crate.transform.position.x);
+		Assert.Equal(0.5f, crate.transform.position.x, 3);
 	}
 }
