@@ -11,12 +11,12 @@ public class parkour_basic_script: MonoBehaviour {
 	public virtual void OnTriggerStay(Collider collider) {
 		// Holding Space lets go, and the player is neither held nor snapped to the ledge while it
 		// is down.
-		if ((collider.transform).tag == "Player" && !Input.GetKey(KeyCode.Space)) {
+		if (collider.transform.tag == "Player" && !Input.GetKey(KeyCode.Space)) {
 			// The platform is shown only while Q is held during the hold, and it is hidden again
 			// when the player leaves the trigger.
 			if (Input.GetKey(KeyCode.Q)) platform.active = true;
 			if (!Input.GetKey(KeyCode.Q)) platform.active = false;
-			((parkour_health)(object)collider.GetComponent(typeof(parkour_health))).isHolding = true;
+			collider.GetComponent<parkour_health>().isHolding = true;
 			// Snaps the player to the ledge height and depth of leftEdge, so both edges are
 			// expected to share the same y and z.
 			float temCol1 = leftEdge.transform.position.y;
@@ -43,14 +43,14 @@ public class parkour_basic_script: MonoBehaviour {
 				temCol10.x = temCol9;
 				collider.transform.position = temCol10;
 			}
-		} else if ((collider.transform).tag == "Player") {
-			((parkour_health)(object)collider.GetComponent(typeof(parkour_health))).isHolding = false;
+		} else if (collider.transform.tag == "Player") {
+			collider.GetComponent<parkour_health>().isHolding = false;
 		}
 	}
 
 	public virtual void OnTriggerExit(Collider collider) {
-		if ((collider.transform).tag == "Player") {
-			((parkour_health)(object)collider.GetComponent(typeof(parkour_health))).isHolding = false;
+		if (collider.transform.tag == "Player") {
+			collider.GetComponent<parkour_health>().isHolding = false;
 			platform.active = false;
 		}
 	}

@@ -21,7 +21,7 @@ public class parkour_health: MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		CharacterController controller = (CharacterController)(object)GetComponent(typeof(CharacterController));
+		CharacterController controller = GetComponent<CharacterController>();
 		if (!isHolding && Input.GetKey(KeyCode.D)) {
 			Quaternion target = Quaternion.Euler(0, 90, 0);
 			playerModel.transform.localRotation = Quaternion.Slerp(playerModel.transform.localRotation, target, smooth * Time.deltaTime);

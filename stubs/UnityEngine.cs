@@ -15,8 +15,6 @@ namespace UnityEngine {
 		public string tag => gameObject.tag;
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-
-		public Component GetComponent(Type type) => gameObject.components.Find(type.IsInstanceOfType);
 	}
 
 	public class MonoBehaviour: Component {
