@@ -17,21 +17,18 @@ public class fixedRotation: MonoBehaviour {
 		// Writes single components of the rotation quaternion, not Euler angles, so x, y and z
 		// here are quaternion values.
 		if (transform.rotation.x != x) {
-			var temCol1 = x;
 			Quaternion temCol2 = transform.rotation;
-			temCol2.x = temCol1;
+			temCol2.x = x;
 			transform.rotation = temCol2;
 		}
 		if (transform.rotation.y != y) {
-			var temCol3 = y;
 			Quaternion temCol4 = transform.rotation;
-			temCol4.y = temCol3;
+			temCol4.y = y;
 			transform.rotation = temCol4;
 		}
 		if (transform.rotation.z != z) {
-			var temCol5 = z;
 			Quaternion temCol6 = transform.rotation;
-			temCol6.z = temCol5;
+			temCol6.z = z;
 			transform.rotation = temCol6;
 		}
 		// Starts a new check every frame, so several checks run at once and the latest to finish

@@ -19,28 +19,24 @@ public class parkour_basic_script: MonoBehaviour {
 			collider.GetComponent<parkour_health>().isHolding = true;
 			// Snaps the player to the ledge height and depth of leftEdge, so both edges are
 			// expected to share the same y and z.
-			float temCol1 = leftEdge.transform.position.y;
 			Vector3 temCol2 = collider.transform.position;
-			temCol2.y = temCol1;
+			temCol2.y = leftEdge.transform.position.y;
 			collider.transform.position = temCol2;
-			var temCol3 = leftEdge.transform.position.z;
 			Vector3 temCol4 = collider.transform.position;
-			temCol4.z = temCol3;
+			temCol4.z = leftEdge.transform.position.z;
 			collider.transform.position = temCol4;
 			// Clamps x between leftEdge and rightEdge, which only works when leftEdge.x is not
 			// greater than rightEdge.x.
 			if (collider.transform.position.x >= leftEdge.transform.position.x) {
 			} else {
-				var temCol7 = leftEdge.transform.position.x;
 				Vector3 temCol8 = collider.transform.position;
-				temCol8.x = temCol7;
+				temCol8.x = leftEdge.transform.position.x;
 				collider.transform.position = temCol8;
 			}
 			if (collider.transform.position.x <= rightEdge.transform.position.x) {
 			} else {
-				var temCol9 = rightEdge.transform.position.x;
 				Vector3 temCol10 = collider.transform.position;
-				temCol10.x = temCol9;
+				temCol10.x = rightEdge.transform.position.x;
 				collider.transform.position = temCol10;
 			}
 		} else if (collider.transform.tag == "Player") {

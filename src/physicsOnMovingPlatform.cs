@@ -23,17 +23,14 @@ public class physicsOnMovingPlatform: MonoBehaviour {
 		if ((rigidbodyTwo != null) && rigidbodyTwoOK) {
 			// Each step adds rigidbodyTwo's velocity scaled by the step time, so this object moves
 			// with it.
-			var temCol1 = transform.position.x + rigidbodyTwo.GetComponent<Rigidbody>().velocity.x * Time.deltaTime;
 			Vector3 temCol2 = transform.position;
-			temCol2.x = temCol1;
+			temCol2.x = transform.position.x + rigidbodyTwo.GetComponent<Rigidbody>().velocity.x * Time.deltaTime;
 			transform.position = temCol2;
-			var temCol3 = transform.position.y + rigidbodyTwo.GetComponent<Rigidbody>().velocity.y * Time.deltaTime;
 			Vector3 temCol4 = transform.position;
-			temCol4.y = temCol3;
+			temCol4.y = transform.position.y + rigidbodyTwo.GetComponent<Rigidbody>().velocity.y * Time.deltaTime;
 			transform.position = temCol4;
-			var temCol5 = transform.position.z + rigidbodyTwo.GetComponent<Rigidbody>().velocity.z * Time.deltaTime;
 			Vector3 temCol6 = transform.position;
-			temCol6.z = temCol5;
+			temCol6.z = transform.position.z + rigidbodyTwo.GetComponent<Rigidbody>().velocity.z * Time.deltaTime;
 			transform.position = temCol6;
 		}
 	}
