@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class parkour_mobile: MonoBehaviour {
@@ -84,8 +83,7 @@ public class parkour_mobile: MonoBehaviour {
 
 	public virtual void OnGUI() {
 		GUI.Label(new Rect(10, 10, 500, 50), text);
-		string combinedTexts = health.ToString();
-		GUI.Label(new Rect(10, 20, 100, 50), RuntimeServices.op_Addition("Health : ", combinedTexts));
+		GUI.Label(new Rect(10, 20, 100, 50), "Health : " + health);
 	}
 
 	public virtual void Main() {
